@@ -96,9 +96,14 @@ public class Game {
         Script<Clickbots>(new GameObject("Cooks"));
 
         foreach (MonoBehaviour script in scripts) {
-            script.GetType().GetMethod("Start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, null);
+            Call(script, "Start");
         }
         Frames(1);
+    }
+
+    // Start and Update are private, as in Unity: the engine calls them by name.
+    private static void Call(MonoBehaviour script, string method) {
+        script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, null);
     }
 
     private T Script<T>(GameObject owner) where T : MonoBehaviour, new() {
@@ -127,7 +132,7 @@ public class Game {
         Input.mouseButtonDown = down;
         Input.mouseButtonUp = up;
         foreach (MonoBehaviour script in scripts) {
-            script.GetType().GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, null);
+            Call(script, "Update");
         }
     }
 
