@@ -105,9 +105,10 @@ public class Cook : MonoBehaviour {
     }
 
     /// <summary>
-    /// Grows 20% per cook owned. Start 200 with 3 owned gives 200 * 1.728 = 345.
+    /// Grows 20% per cook owned. Start 200 with 3 owned gives 200 * 1.728 = 345. A price past the
+    /// int range stays at int.MaxValue, where a plain cast could give a negative number.
     /// </summary>
     public static int price(int start, int count) {
-        return (int)(Mathf.Pow(1.2f, count) * start);
+        return (int)System.Math.Min(Mathf.Pow(1.2f, count) * start, (double)int.MaxValue);
     }
 }
