@@ -60,10 +60,8 @@ public class Click : MonoBehaviour {
         PressAnimator.SetBool("click", PressAnimatorState);
         PressAnimatorState = false;
 
-        string txtDisplay = "MOC!";
         txt = moneyStatus.GetComponent<Text>();
-        txtDisplay = numToString(money);
-        txt.text = txtDisplay;
+        txt.text = numToString(money);
 
         
         // The fridge marker shows while there is too little stock for one meal (under 2 comp1 or
