@@ -82,13 +82,13 @@ public class Click : MonoBehaviour {
     /// when the result is zero.
     /// </summary>
     public static void FastfoodClick(int ClickCount) {
-        int cclck = comp1 / 2;
-        if (cclck < ClickCount) {
-            ClickCount = cclck;
+        int inStock = comp1 / 2;
+        if (inStock < ClickCount) {
+            ClickCount = inStock;
         }
-        cclck = comp2;
-        if (cclck < ClickCount) {
-            ClickCount = cclck;
+        inStock = comp2;
+        if (inStock < ClickCount) {
+            ClickCount = inStock;
         }
         if (ClickCount > 0) {
             PressAnimatorState = true;
