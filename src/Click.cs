@@ -34,20 +34,20 @@ public class Click : MonoBehaviour {
     void Update() {
         if (Input.GetMouseButtonDown(0)) {
             Vector2 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            RaycastHit2D hits = Physics2D.Raycast(mousePos, Vector2.zero);
-            if (hits.collider != null) {
-                downOnObject = hits.collider.name;
-                if (hits.collider.name == "Fastfood") {
+            RaycastHit2D hit = Physics2D.Raycast(mousePos, Vector2.zero);
+            if (hit.collider != null) {
+                downOnObject = hit.collider.name;
+                if (hit.collider.name == "Fastfood") {
                     // One meal costs 2 of comp1 and 1 of comp2 and pays 6 money.
                     FastfoodClick(1);
                 }
 
-                if (hits.collider.name == "Shop") {
+                if (hit.collider.name == "Shop") {
                     SideMenuOpen(true);
                     ShopMenu.SetActive(true);
                     Cameramovement.enabled = false;
                 }
-                if (hits.collider.name == "Cook") {
+                if (hit.collider.name == "Cook") {
                     SideMenuOpen(true);
                     CookMenu.SetActive(true);
                     Cameramovement.enabled = false;
