@@ -135,16 +135,16 @@ public class Click : MonoBehaviour {
         } else if (num < 10000) {
             // Integer division truncates first, so 1999 gives 19 / 10 = 1.9, not 2.0.
             float value = num / 100 / 10F;
-            s = (value).ToString() + "K";
+            s = value.ToString() + "K";
         } else if (num < 1000000) {
             int value = num / 1000;
-            s = (value).ToString() + "K";
+            s = value.ToString() + "K";
         } else if (num < 10000000) {
             int value = num / 100000;
             s = (value / 10F).ToString() + "M";
         } else if (num < 1000000000) {
             int value = num / 1000000;
-            s = (value).ToString() + "M";
+            s = value.ToString() + "M";
         }
         return s;
     }
